@@ -1,0 +1,9 @@
+namespace LuaFramework
+{
+    public enum DragState
+    {
+        Start,
+        DragMoving,
+        End
+    }
+}

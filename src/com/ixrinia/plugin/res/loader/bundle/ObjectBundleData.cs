@@ -1,0 +1,7 @@
+namespace com.ixrinia.plugin.res.loader.bundle
+{
+    public class ObjectBundleData
+    {
+        public string BundleName;
+    }
+}
