@@ -92,7 +92,7 @@ namespace LuaFramework
 
         void IInitializePotentialDragHandler.OnInitializePotentialDrag(PointerEventData eventData)
         {
-            if (this.scrollView != null) ((IInitializePotentialDragHandler)this.scrollView).OnInitializePotentialDrag(eventData);
+            if (this.scrollView != null) this.scrollView.OnInitializePotentialDrag(eventData);
         }
         void DoDrag(DragState stat, PointerEventData data)
         {
